@@ -86,6 +86,7 @@ namespace DialogueEditor
             this.closeToolStripMenuItem.Name = "closeToolStripMenuItem";
             this.closeToolStripMenuItem.Size = new System.Drawing.Size(153, 22);
             this.closeToolStripMenuItem.Text = "Close";
+            this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
             // 
             // manageToolStripMenuItem
             // 
@@ -146,6 +147,7 @@ namespace DialogueEditor
             this.BTN_Import.TabIndex = 5;
             this.BTN_Import.Text = "Import Script";
             this.BTN_Import.UseVisualStyleBackColor = true;
+            this.BTN_Import.Click += new System.EventHandler(this.BTN_Import_Click);
             // 
             // BTN_Export
             // 
@@ -155,6 +157,7 @@ namespace DialogueEditor
             this.BTN_Export.TabIndex = 6;
             this.BTN_Export.Text = "Export Script";
             this.BTN_Export.UseVisualStyleBackColor = true;
+            this.BTN_Export.Click += new System.EventHandler(this.BTN_Export_Click);
             // 
             // BTN_Add
             // 

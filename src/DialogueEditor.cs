@@ -18,6 +18,7 @@ namespace DialogueEditor
         public List<int> AvailableBanks;
         private int rembytes;
         private int remcaptions;
+        public string filepath;
         public DialogueEditor()
         {
             InitializeComponent();
@@ -44,6 +45,11 @@ namespace DialogueEditor
 
         private void saveROMToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (filepath != null)
+            {
+                WriteToData();
+                File.WriteAllBytes(filepath, data);
+            }
         }
 
         private void loadROMToolStripMenuItem_Click(object sender, EventArgs e)
@@ -53,6 +59,7 @@ namespace DialogueEditor
             if (ofd.FileName != "")
             {
                 data = File.ReadAllBytes(ofd.FileName);
+                filepath = ofd.FileName;
                 ReadFromData();
             }
 
@@ -148,12 +155,19 @@ namespace DialogueEditor
 
             }
 
+            FillList();
+        }
+
+        private void FillList()
+        {
+            LB_Dialog.BeginUpdate();
             LB_Dialog.Items.Clear();
             for (int i = 0; i < DialogueLines.Count; i++)
             {
                 string textaddr = i.ToString("0000") + ". " + "($" + (i + 1).ToString("X4") + "). ";
                 LB_Dialog.Items.Add(textaddr + DialogueLines[i].StrippedText);
             }
+            LB_Dialog.EndUpdate();
         }
         
         public void CheckAvailableBanks()
@@ -320,6 +334,78 @@ namespace DialogueEditor
         {
             ManageMemory m = new ManageMemory(this);
             m.ShowDialog();
+        }
+
+        private void closeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void BTN_Export_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.ShowDialog();
+            if (sfd.FileName != "")
+            {
+                ExportScript(sfd.FileName);
+            }
+        }
+
+        public void ExportScript(string path)
+        {
+            // A line holding only <END> follows each caption, so its own line breaks stay inside it.
+            File.WriteAllText(path, string.Concat(DialogueLines.Select(d => d.Text + "\r\n<END>\r\n")));
+        }
+
+        private void BTN_Import_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.ShowDialog();
+            if (ofd.FileName != "")
+            {
+                string error = ImportScript(ofd.FileName);
+                if (error != null)
+                    MessageBox.Show(error);
+            }
+        }
+
+        // Replaces the captions with those of an exported script; returns the message to show
+        // when the script can't be taken, and then changes nothing.
+        public string ImportScript(string path)
+        {
+            List<DialogueItem> newlines = new List<DialogueItem>();
+            List<string> piece = new List<string>();
+            int bytecount = 0;
+            foreach (string line in File.ReadAllText(path).Replace("\r\n", "\n").Split('\n'))
+            {
+                if (line != "<END>")
+                {
+                    piece.Add(line);
+                    continue;
+                }
+                string text = string.Join("\r\n", piece);
+                piece.Clear();
+                byte[] testbytes = DTEConverter.BytesFromString(text);
+                if (testbytes.Length == 1 && testbytes[0] == 0xFF)
+                    return "Error in message formatting. Text not saved.";
+                DialogueItem temp = new DialogueItem(0x00);
+                temp.Text = text;
+                newlines.Add(temp);
+                bytecount += testbytes.Length;
+            }
+            // The same totals ReadFromData starts from; it also counts the 0 written after the
+            // last caption.
+            int newrembytes = maxoffsets[0] + maxoffsets[1] + maxoffsets[2] - bytecount - 1;
+            int newremcaptions = (Array.IndexOf(startbanks, 0x0D0000) >= 0 ? 3327 : 3327 + 768) - newlines.Count;
+            if (newrembytes < 0 || newremcaptions < 0)
+                return "Maximum dialogue space reached.";
+            DialogueLines = newlines;
+            rembytes = newrembytes;
+            remcaptions = newremcaptions;
+            LBL_RemBytes.Text = rembytes.ToString();
+            LBL_RemPointers.Text = remcaptions.ToString();
+            FillList();
+            return null;
         }
 
         private void BTN_Add_Click(object sender, EventArgs e)
