@@ -47,8 +47,10 @@ namespace DialogueEditor
         {
             if (filepath != null)
             {
-                WriteToData();
-                File.WriteAllBytes(filepath, data);
+                if (WriteToData())
+                    File.WriteAllBytes(filepath, data);
+                else
+                    MessageBox.Show("Maximum dialogue space reached. ROM not saved.");
             }
         }
 
@@ -215,13 +217,31 @@ namespace DialogueEditor
             sfd.ShowDialog();
             if (sfd.FileName != "")
             {
-                WriteToData();
-                File.WriteAllBytes(sfd.FileName, data);
+                if (WriteToData())
+                    File.WriteAllBytes(sfd.FileName, data);
+                else
+                    MessageBox.Show("Maximum dialogue space reached. ROM not saved.");
             }
         }
 
-        public void WriteToData()
+        // Returns false, and writes nothing, when the captions don't fit in the three banks.
+        public bool WriteToData()
         {
+            // The captions are laid out once as below before anything is written, as one that
+            // would reach the last bank's limit has no bank left to move to.
+            int fitbank = 0;
+            int fitoffset = 0;
+            foreach (DialogueItem d in DialogueLines)
+            {
+                if (fitoffset + d.Bytes.Length >= maxoffsets[fitbank])
+                {
+                    fitoffset = 0;
+                    if (++fitbank == maxoffsets.Length)
+                        return false;
+                }
+                fitoffset += d.Bytes.Length;
+            }
+
             for (int i = 0; i < startbanks.Length; i++)
             {
                 int addr = 0x00DF80 + (i * 3);
@@ -295,6 +315,7 @@ namespace DialogueEditor
                 data[addr] = pivotarr[1];
                 data[addr + 1] = pivotarr[0];
             }
+            return true;
         }
 
         public void EraseData(int startaddr, int endaddr)

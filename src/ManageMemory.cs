@@ -50,9 +50,11 @@ namespace DialogueEditor
                 }
             }
             // Lays the captions out in the new banks, rewrites the bank records and refreshes the
-            // main window.
-            editor.WriteToData();
-            editor.ReadFromData();
+            // main window, when the captions fit there.
+            if (editor.WriteToData())
+                editor.ReadFromData();
+            else
+                MessageBox.Show("Maximum dialogue space reached.");
             Close();
         }
     }

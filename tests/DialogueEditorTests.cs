@@ -94,6 +94,14 @@ namespace DialogueEditor.Tests
             Assert.Equal(new byte[] { 0x47, 0x01, 0xCD, 0xFF, 0xFF, 0xCE }, editor.data.Skip(0xDF80).Take(6));
             Assert.Equal(0x20, editor.data[0x0E0000]);
             Assert.Equal(items, TestRom.Items(TestRom.Load(editor.data)));
+
+            // 958 such captions fill the three banks; one more still leaves Remaining Text Space
+            // above 0, but has no bank to move to: nothing is written.
+            File.WriteAllText(script, string.Concat(Enumerable.Repeat(new string('A', 200) + "\r\n<END>\r\n", 959)));
+            Assert.Null(editor.ImportScript(script));
+            byte[] before = (byte[])editor.data.Clone();
+            Assert.False(editor.WriteToData());
+            Assert.Equal(before, editor.data);
             File.Delete(script);
         }
 
